@@ -514,7 +514,7 @@ namespace MSDataViewer.AddInViews
         public DataTableProxyEnumerator(DataTableProxyCollection proxy)
         {
             theProxy = proxy;
-            position = 0;
+            position = -1;
         }
 
         #region IEnumerator<DataProxyRow> Members
@@ -527,7 +527,7 @@ namespace MSDataViewer.AddInViews
 
         public void Reset()
         {
-            position = 0;
+            position = -1;
         }
 
         public object Current
