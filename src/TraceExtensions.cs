@@ -31,8 +31,7 @@ namespace MSDataViewer.AddInViews
             get
             {
                 // An upgradeable read lets this thread take the write lock to open the key. Only
-                // one thread at a time can hold this mode. rwl must be assigned before Level is
-                // first read.
+                // one thread at a time can hold this mode.
                 rwl.EnterUpgradeableReadLock();
                 try
                 {
@@ -71,6 +70,6 @@ namespace MSDataViewer.AddInViews
         }
 
         public static RegistryKey rk;
-        public static ReaderWriterLockSlim rwl;
+        public static ReaderWriterLockSlim rwl = new ReaderWriterLockSlim();
     }
 }
