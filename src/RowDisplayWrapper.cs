@@ -9,6 +9,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Collections.Concurrent;
 using System;
+using System.Globalization;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Linq.Expressions;
@@ -284,8 +285,8 @@ namespace MSDataViewer.AddInViews
 
 
         /// <summary>
-        /// Same encoding as the proxy row. Here the prefix check and the number parsing use the
-        /// current culture.
+        /// Same encoding as the proxy row. Here the prefix check uses the current culture, and the
+        /// numbers are parsed as invariant-culture text, as the host writes them.
         /// </summary>
         public static object ReconstituteObject(IDataTableRowValue value, bool returnDouble)
         {
@@ -320,11 +321,11 @@ namespace MSDataViewer.AddInViews
             Object o = Activator.CreateInstance(value.ItemType);
             if (o is DateTime)
             {
-                return DateTime.FromBinary(Int64.Parse(value.ItemValue));
+                return DateTime.FromBinary(Int64.Parse(value.ItemValue, CultureInfo.InvariantCulture));
             }
             if (o is Decimal)
             {
-                return Decimal.Parse(value.ItemValue);
+                return Decimal.Parse(value.ItemValue, CultureInfo.InvariantCulture);
             }
             if (o is ProbeReadingClass)
             {

@@ -47,5 +47,13 @@ namespace MSDataViewer.AddInViews.Tests
             Assert.Equal(21.5m, ((ProbeReadingClass)properties["-3"].GetValue(wrapper)).Reading);
             Assert.Equal(21.0, new RowDisplayWrapper(Sample.Document().GetRow(1), true, null, null)[1]);
         }
+
+        [Fact]
+        public void DecimalIsReadAsInvariantTextUnderACommaCulture()
+        {
+            var wrapper = Wrapper(Sample.Document(), 0);
+
+            Assert.Equal(1.25m, DataTableProxyRowTests.UnderCulture("de-DE", () => wrapper[5]));
+        }
     }
 }
