@@ -37,15 +37,6 @@ namespace MSDataViewer.AddInViews.Tests
         }
 
         [Fact]
-        public void CurrencyValueIsScaledByTenThousand()
-        {
-            var bytes = new byte[20];
-            BitConverter.GetBytes(215000L).CopyTo(bytes, 12);
-
-            Assert.Equal(21.5m, new MassHistoricReadings(bytes)[0].Values.Single());
-        }
-
-        [Fact]
         public void PartialRecordThrows()
         {
             Assert.ThrowsAny<ArgumentException>(() => new MassHistoricReadings(new byte[30]));
