@@ -50,13 +50,13 @@ namespace MSDataViewer.AddInViews
             get
             {
                 // An AddInAttribute on the concrete plug-in type wins. Without one, the name comes
-                // from the assembly that contains this base class.
+                // from the plug-in's assembly.
                 var inAttribute = AddInAttribute;
                 if (inAttribute != null)
                 {
                     return inAttribute.Name;
                 }
-                return Assembly.GetExecutingAssembly().GetName().Name;
+                return GetType().Assembly.GetName().Name;
             }
         }
         #endregion
@@ -145,7 +145,7 @@ namespace MSDataViewer.AddInViews
         /// </summary>
         private void InternalDispose(bool disposing)
         {
-            if (disposing)
+            if (disposing && _theHost != null)
             {
             // set stuff here up for disposal
                 _theHost.ButtonStateChangeOccured -= this.HostButtonStateChangeOccured;
@@ -159,8 +159,8 @@ namespace MSDataViewer.AddInViews
         public void Dispose()
         {
             // Host routing is removed first, so no press reaches the plug-in while the derived
-            // Dispose(bool) releases its resources. This relies on InitializeDataViewer having
-            // stored the host.
+            // Dispose(bool) releases its resources. A plug-in that was never initialized has no
+            // routing to remove.
             InternalDispose(true);
             Dispose(true);
             GC.SuppressFinalize(this);
@@ -210,18 +210,19 @@ namespace MSDataViewer.AddInViews
             get
             {
                 var version = AddInAttribute;
-                if (version != null)
+                if (version != null && version.Version != null)
                 {
                     return new Version(version.Version);
                 }
-                var attributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyVersionAttribute),
-                                                                                     false);
+                // The compiler keeps the assembly version in the plug-in assembly's name, not as
+                // a custom attribute.
+                var assemblyVersion = GetType().Assembly.GetName().Version;
 
-                if (attributes.Count() > 0)
+                if (assemblyVersion != null)
                 {
-                    return new Version(((AssemblyVersionAttribute)attributes[0]).Version);
+                    return assemblyVersion;
                 }
-                // Used when neither attribute is found.
+                // Used when neither version is found.
                 return new Version(0, 0, 0, 0);
             }
         }

@@ -35,8 +35,7 @@ namespace MSDataViewer.AddInViews
         private ConcurrentDictionary<int, Object> mapOfReturnedValues;
         /// <summary>
         /// True: probe readings are returned as double (Reading + Offset). False: they are returned
-        /// as ProbeReadingClass. The statistics only count column values that come back as
-        /// ProbeReadingClass.
+        /// as ProbeReadingClass. The statistics read the probe readings in either mode.
         /// </summary>
         private bool returnDouble;
         /// <summary>
@@ -124,7 +123,7 @@ namespace MSDataViewer.AddInViews
                     // if any errors in the data don't throw, just exclude it.
                     foreach (int col in theProxy.GetProbesWhichAre(ProbeTypeClass.Temperature))
                     {
-                        ProbeReadingClass value = this[col] as ProbeReadingClass;
+                        ProbeReadingClass value = ReconstituteObject(proxyRow[col], false) as ProbeReadingClass;
                         if (value != null)
                         {
                             // The calibration offset is applied before comparing and summing.
@@ -184,7 +183,7 @@ namespace MSDataViewer.AddInViews
                     // if any errors in the data don't throw, just exclude it.
                     foreach (int col in theProxy.GetProbesWhichAre(ProbeTypeClass.Humidity))
                     {
-                        ProbeReadingClass value = this[col] as ProbeReadingClass;
+                        ProbeReadingClass value = ReconstituteObject(proxyRow[col], false) as ProbeReadingClass;
                         if (value != null)
                         {
                             decimal reading = value.Reading + value.Offset;
@@ -242,7 +241,7 @@ namespace MSDataViewer.AddInViews
                     // if any errors in the data don't throw, just exclude it.
                     foreach (int col in theProxy.GetProbesWhichAre(ProbeTypeClass.Voltage))
                     {
-                        ProbeReadingClass value = this[col] as ProbeReadingClass;
+                        ProbeReadingClass value = ReconstituteObject(proxyRow[col], false) as ProbeReadingClass;
                         if (value != null)
                         {
                             decimal reading = value.Reading + value.Offset;
@@ -375,7 +374,7 @@ namespace MSDataViewer.AddInViews
 
         public override string ToString()
         {
-            return this[0].ToString();
+            return this[0]?.ToString() ?? string.Empty;
         }
 
         /// <summary>

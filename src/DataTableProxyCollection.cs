@@ -24,8 +24,8 @@ namespace MSDataViewer.AddInViews
         /// </summary>
         private IMSDocument theDocument;
         /// <summary>
-        /// Null means the count has not been fetched yet. Count fills it, and only an ItemAdded
-        /// event clears it.
+        /// Null means the count has not been fetched yet. Count fills it, and an ItemAdded,
+        /// ItemDeleted or Reset event clears it.
         /// </summary>
         private int? count = null;
 
@@ -81,13 +81,19 @@ namespace MSDataViewer.AddInViews
             }
 
 
-            // Only ItemChanged evicts a row, and only the one at newIndex. Every other event kind
-            // leaves cached rows in place.
+            // ItemChanged evicts only the row at newIndex. A deletion or a reset moves or drops
+            // rows, so every cached row and the count go.
             if ((System.ComponentModel.ListChangedType)e.ListChangedType == System.ComponentModel.ListChangedType.ItemChanged)
             {
                 DataTableProxyRow removed;
                 rowCache.TryRemove(e.newIndex, out removed);
 
+            }
+            if (((System.ComponentModel.ListChangedType)e.ListChangedType == System.ComponentModel.ListChangedType.ItemDeleted) ||
+((System.ComponentModel.ListChangedType)e.ListChangedType == System.ComponentModel.ListChangedType.Reset))
+            {
+                rowCache.Clear();
+                count = null;
             }
             
             // A new row invalidates the cached count, so the next Count call asks the document
@@ -129,9 +135,9 @@ namespace MSDataViewer.AddInViews
             {
                 throw new ArgumentNullException("array");
             }
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < Count; i++)
             {
-                array.SetValue(this[i], i);
+                array.SetValue(this[i], index + i);
             }
         }
 
@@ -147,9 +153,9 @@ namespace MSDataViewer.AddInViews
             {
                 throw new ArgumentNullException("array");
             }
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < Count; i++)
             {
-                array.SetValue(this[i], i);
+                array.SetValue(this[i], arrayIndex + i);
             }
         }
 
@@ -167,7 +173,7 @@ namespace MSDataViewer.AddInViews
                 if (!count.HasValue)
                 {
                     // The document is queried once. Later calls return the cached value until an
-                    // ItemAdded event clears it.
+                    // ItemAdded, ItemDeleted or Reset event clears it.
                     count = theDocument.GetNumberOfRows();
                 }
                 return count.Value;
@@ -309,7 +315,7 @@ namespace MSDataViewer.AddInViews
          
         public bool IsReadOnly
         {
-            get { return false; }
+            get { return true; }
         }
 
         /// <summary>

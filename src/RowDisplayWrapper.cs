@@ -115,7 +115,7 @@ namespace MSDataViewer.AddInViews
                     // if any errors in the data don't throw, just exclude it.
                     foreach (int col in _gpwa(ProbeTypeClass.Temperature))
                     {
-                        ProbeReadingClass value = this[col] as ProbeReadingClass;
+                        ProbeReadingClass value = ReconstituteObject(proxyRow[col], false) as ProbeReadingClass;
                         if (value != null)
                         {
                             // The calibration offset is applied before the readings are compared.
@@ -176,7 +176,7 @@ namespace MSDataViewer.AddInViews
                     // if any errors in the data don't throw, just exclude it.
                     foreach (int col in _gpwa(ProbeTypeClass.Humidity))
                     {
-                        ProbeReadingClass value = this[col] as ProbeReadingClass;
+                        ProbeReadingClass value = ReconstituteObject(proxyRow[col], false) as ProbeReadingClass;
                         if (value != null)
                         {
                             decimal reading = value.Reading + value.Offset;
@@ -235,7 +235,7 @@ namespace MSDataViewer.AddInViews
                     // if any errors in the data don't throw, just exclude it.
                     foreach (int col in _gpwa(ProbeTypeClass.Voltage))
                     {
-                        ProbeReadingClass value = this[col] as ProbeReadingClass;
+                        ProbeReadingClass value = ReconstituteObject(proxyRow[col], false) as ProbeReadingClass;
                         if (value != null)
                         {
                             decimal reading = value.Reading + value.Offset;
@@ -359,7 +359,7 @@ namespace MSDataViewer.AddInViews
         /// <inheritdoc/>
         public override String ToString()
         {
-            return this[0].ToString();
+            return this[0]?.ToString() ?? string.Empty;
         }
 
 

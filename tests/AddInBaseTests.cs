@@ -40,6 +40,11 @@ namespace MSDataViewer.AddInViews.Tests
         {
         }
 
+        [AddIn("Named only")]
+        private class NamedOnlyViewer : TestViewer
+        {
+        }
+
         private static ButtonRequestObject Button(Guid id, List<object> clicks)
         {
             var button = new ButtonRequestObject(null, id, "Run", "Tools", true);
@@ -137,12 +142,15 @@ namespace MSDataViewer.AddInViews.Tests
         }
 
         [Fact]
-        public void WithoutAttributeOnThePlugInTypeNameAndVersionComeFromTheLibrary()
+        public void WithoutAttributeOrItsVersionTheyComeFromThePlugInAssembly()
         {
             var viewer = new UnnamedViewer();
+            var plugInAssembly = typeof(UnnamedViewer).Assembly.GetName();
 
-            Assert.Equal("MSDataViewer.AddInViews", viewer.Name);
-            Assert.Equal(new Version(0, 0, 0, 0), viewer.Version);
+            Assert.Equal(plugInAssembly.Name, viewer.Name);
+            Assert.Equal(plugInAssembly.Version, viewer.Version);
+            Assert.Equal("Named only", new NamedOnlyViewer().Name);
+            Assert.Equal(plugInAssembly.Version, new NamedOnlyViewer().Version);
         }
     }
 }

@@ -25,6 +25,38 @@ namespace MSDataViewer.AddInViews.Tests
         }
 
         [Fact]
+        public void DeletionOrResetDropsTheCachedRowsAndCount()
+        {
+            var document = Sample.Document();
+            var collection = new DataTableProxyCollection(document);
+            Assert.Equal(0, ((DataTableProxyRow)collection[0]).RowId);
+            Assert.Equal(3, collection.Count);
+
+            document.RemoveRow(0);
+            document.RaiseListChanged(ListChangedType.ItemDeleted, 0, -1);
+            Assert.Equal(2, collection.Count);
+            Assert.Equal(1, ((DataTableProxyRow)collection[0]).RowId);
+
+            document.AddRow(Sample.Start.AddMinutes(3), null, null, null, null, null);
+            document.RaiseListChanged(ListChangedType.Reset, -1, -1);
+            Assert.Equal(3, collection.Count);
+        }
+
+        [Fact]
+        public void CopyToStartsAtTheGivenIndexAndStopsAtTheLastRow()
+        {
+            var collection = new DataTableProxyCollection(Sample.Document());
+            var rows = new DataTableProxyRow[5];
+            var objects = new object[5];
+
+            collection.CopyTo(rows, 1);
+            ((System.Collections.ICollection)collection).CopyTo(objects, 2);
+
+            Assert.Equal(new int?[] { null, 0, 1, 2, null }, rows.Select(r => r?.RowId));
+            Assert.Equal(new int?[] { null, null, 0, 1, 2 }, objects.Select(r => ((DataTableProxyRow)r)?.RowId));
+        }
+
+        [Fact]
         public void EnumerationYieldsEveryRowInOrder()
         {
             var collection = new DataTableProxyCollection(Sample.Document());

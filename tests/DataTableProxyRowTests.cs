@@ -72,6 +72,25 @@ namespace MSDataViewer.AddInViews.Tests
         }
 
         [Fact]
+        public void StatisticsAreReadInDoubleModeToo()
+        {
+            var row = Row(0, true);
+
+            Assert.Equal(22m, ((ProbeReadingClass)row[-1]).Reading);
+            Assert.Equal(21.0, row[1]);
+        }
+
+        [Fact]
+        public void RowWithoutAFirstValueShowsAsEmptyText()
+        {
+            var collection = new DataTableProxyCollection(Sample.Document());
+
+            Assert.Equal(string.Empty, new DataTableProxyRow(null, collection, false).ToString());
+            var emptyFirst = new TableRow(0, collection.GetDocument().GetColumnNames(), new object[] { null });
+            Assert.Equal(string.Empty, new DataTableProxyRow(emptyFirst, collection, false).ToString());
+        }
+
+        [Fact]
         public void StatisticsOfAClassWithNoReadableValueAreNull()
         {
             Assert.Null(Row(2)[-1]);

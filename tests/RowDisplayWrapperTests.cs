@@ -8,10 +8,10 @@ namespace MSDataViewer.AddInViews.Tests
 {
     public class RowDisplayWrapperTests
     {
-        private static RowDisplayWrapper Wrapper(Document document, int index)
+        private static RowDisplayWrapper Wrapper(Document document, int index, bool returnDouble = false)
         {
             var collection = new DataTableProxyCollection(document);
-            return new RowDisplayWrapper(document.GetRow(index), false,
+            return new RowDisplayWrapper(document.GetRow(index), returnDouble,
                 value => collection.GetProbesWhichAre(value).ToList(), document.GetColumnNames);
         }
 
@@ -33,6 +33,15 @@ namespace MSDataViewer.AddInViews.Tests
 
             Assert.Equal(new[] { 60m, 40m, 50m, 20m }, statistics);
             Assert.Null(wrapper[-1]);
+        }
+
+        [Fact]
+        public void StatisticsAreReadInDoubleModeToo()
+        {
+            var wrapper = Wrapper(Sample.Document(), 0, true);
+
+            Assert.Equal(21.5m, ((ProbeReadingClass)wrapper[-3]).Reading);
+            Assert.Equal(21.0, wrapper[1]);
         }
 
         [Fact]

@@ -51,6 +51,14 @@ namespace Host
         }
 
         /// <summary>
+        /// Deletes a row; the rows after it move up one index.
+        /// </summary>
+        public void RemoveRow(int rowNo)
+        {
+            rows.RemoveAt(rowNo);
+        }
+
+        /// <summary>
         /// Raises ListChanged as the host does when its table changes.
         /// </summary>
         public void RaiseListChanged(System.ComponentModel.ListChangedType type, int newIndex, int oldIndex)
