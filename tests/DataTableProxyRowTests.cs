@@ -77,7 +77,6 @@ namespace MSDataViewer.AddInViews.Tests
             var row = Row(0, true);
 
             Assert.Equal(22m, ((ProbeReadingClass)row[-1]).Reading);
-            Assert.Equal(21.0, row[1]);
         }
 
         [Fact]

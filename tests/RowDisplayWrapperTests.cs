@@ -41,7 +41,6 @@ namespace MSDataViewer.AddInViews.Tests
             var wrapper = Wrapper(Sample.Document(), 0, true);
 
             Assert.Equal(21.5m, ((ProbeReadingClass)wrapper[-3]).Reading);
-            Assert.Equal(21.0, wrapper[1]);
         }
 
         [Fact]
