@@ -51,10 +51,10 @@ namespace MSDataViewer.AddInViews
             {
                 // An AddInAttribute on the concrete plug-in type wins. Without one, the name comes
                 // from the plug-in's assembly.
-                var inAttribute = AddInAttribute;
-                if (inAttribute != null)
+                var attribute = AddInAttribute;
+                if (attribute != null)
                 {
-                    return inAttribute.Name;
+                    return attribute.Name;
                 }
                 return GetType().Assembly.GetName().Name;
             }
@@ -108,11 +108,11 @@ namespace MSDataViewer.AddInViews
             {
                 if (button.Guid == e.ButtonId)
                 {
-                    var addingButton = button as ButtonRequestObject;
-                    if (addingButton != null)
+                    var clickedButton = button as ButtonRequestObject;
+                    if (clickedButton != null)
                     {
                         handled = true;
-                        addingButton.OnClick(sender,e);
+                        clickedButton.OnClick(sender,e);
                     }
                 }
             }
@@ -209,10 +209,10 @@ namespace MSDataViewer.AddInViews
         {
             get
             {
-                var version = AddInAttribute;
-                if (version != null && version.Version != null)
+                var attribute = AddInAttribute;
+                if (attribute != null && attribute.Version != null)
                 {
-                    return new Version(version.Version);
+                    return new Version(attribute.Version);
                 }
                 // The compiler keeps the assembly version in the plug-in assembly's name, not as
                 // a custom attribute.

@@ -17,8 +17,8 @@ namespace MSDataViewer.AddInViews
 
             // On little-endian hardware byte 0 is alpha: 0xFF336699 gives A=0x99, R=0x66, G=0x33,
             // B=0xFF. The upper four bytes are unused.
-            Byte[] sb = BitConverter.GetBytes(value);
-            return Color.FromArgb(sb[0], sb[1], sb[2], sb[3]);
+            Byte[] bytes = BitConverter.GetBytes(value);
+            return Color.FromArgb(bytes[0], bytes[1], bytes[2], bytes[3]);
         }
 
 

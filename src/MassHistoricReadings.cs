@@ -21,7 +21,7 @@ namespace MSDataViewer.AddInViews
     public class MassHistoricReadings
     {
         private readonly ConcurrentDictionary<Int32, SortedDictionary<DateTime, decimal>> store;
-        private byte[] _store;
+        private byte[] _byteArray;
 
         /// <summary>
         /// Give the bytearray from the V8 Host and it will create a dictionary of all the
@@ -33,7 +33,7 @@ namespace MSDataViewer.AddInViews
         /// </remarks>
         public MassHistoricReadings(byte[] value)
         {
-            _store = value;
+            _byteArray = value;
             store = new ConcurrentDictionary<int, SortedDictionary<DateTime, decimal>>();
             // each block is 20 bytes.
             // int32, long, long
@@ -91,7 +91,7 @@ namespace MSDataViewer.AddInViews
         public byte[] GetByteArray()
         {
             // Returns the same array that was passed in, not a copy.
-            return _store;
+            return _byteArray;
         }
     }
 

@@ -52,8 +52,8 @@ namespace MSDataViewer.AddInViews
             proxyRow = row;
             this.mapOfReturnedValues = new ConcurrentDictionary<int, object>();
             this.returnDouble = returnDoubleNotPRC;
-            _gpwa = getProbe;
-            _gcnd = getColumnNames;
+            _getProbesWhichAre = getProbe;
+            _getColumnNames = getColumnNames;
         }
 
         /// <inheritdoc/>
@@ -90,7 +90,7 @@ namespace MSDataViewer.AddInViews
         /// </summary>
         public delegate List<Int32> GetProbesWhichAreType(ProbeTypeClass value);
 
-        private GetProbesWhichAreType _gpwa;
+        private GetProbesWhichAreType _getProbesWhichAre;
 
         /// <summary>
         /// Same rules as the proxy row: -1..-4 are temperature, -5..-8 humidity and -9..-12
@@ -113,7 +113,7 @@ namespace MSDataViewer.AddInViews
                     // sift through all the columns: Is column a temperature probe value? and not null?
                     // if so, use that column number to estimate the calculations above.
                     // if any errors in the data don't throw, just exclude it.
-                    foreach (int col in _gpwa(ProbeTypeClass.Temperature))
+                    foreach (int col in _getProbesWhichAre(ProbeTypeClass.Temperature))
                     {
                         ProbeReadingClass value = ReconstituteObject(proxyRow[col], false) as ProbeReadingClass;
                         if (value != null)
@@ -174,7 +174,7 @@ namespace MSDataViewer.AddInViews
                     // sift through all the columns: Is column a humidity probe value? and not null?
                     // if so, use that column number to estimate the calculations above.
                     // if any errors in the data don't throw, just exclude it.
-                    foreach (int col in _gpwa(ProbeTypeClass.Humidity))
+                    foreach (int col in _getProbesWhichAre(ProbeTypeClass.Humidity))
                     {
                         ProbeReadingClass value = ReconstituteObject(proxyRow[col], false) as ProbeReadingClass;
                         if (value != null)
@@ -233,7 +233,7 @@ namespace MSDataViewer.AddInViews
                     // sift through all the columns: Is column a voltage probe value? and not null?
                     // if so, use that column number to estimate the calculations above.
                     // if any errors in the data don't throw, just exclude it.
-                    foreach (int col in _gpwa(ProbeTypeClass.Voltage))
+                    foreach (int col in _getProbesWhichAre(ProbeTypeClass.Voltage))
                     {
                         ProbeReadingClass value = ReconstituteObject(proxyRow[col], false) as ProbeReadingClass;
                         if (value != null)
@@ -368,7 +368,7 @@ namespace MSDataViewer.AddInViews
         /// </summary>
         public delegate IList<IDataTableColumn> GetColumnNamesDelegate();
 
-        private GetColumnNamesDelegate _gcnd;
+        private GetColumnNamesDelegate _getColumnNames;
 
         #region ICustomTypeDescriptor Members
 
@@ -446,7 +446,7 @@ namespace MSDataViewer.AddInViews
             {
                 // Emulate the .GetItemProperties(null) class from DataTableProxyCollection
                 List<PropertyDescriptor> propList = new List<PropertyDescriptor>();
-                IList<IDataTableColumn> columns = this._gcnd();
+                IList<IDataTableColumn> columns = this._getColumnNames();
                 foreach (IDataTableColumn col in columns)
                 {
                     propList.Add(new DataProxyColumnPropertyDescriptor(col));
