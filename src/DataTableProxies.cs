@@ -349,8 +349,7 @@ namespace MSDataViewer.AddInViews
             {
                 if (returnDouble)
                 {
-                    double returnD = (double)(ProbeReadingClass.Parse(value.ItemValue) as ProbeReadingClass);
-                    return returnD;
+                    return (double)ProbeReadingClass.Parse(value.ItemValue);
                 }
                 else
                 {

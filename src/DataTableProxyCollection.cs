@@ -539,8 +539,7 @@ namespace MSDataViewer.AddInViews
                 // The enum is compared by its integer value.
                 if (probe.ProbeTypeClass == (int)value)
                 {
-                    int returnValue = probe.iProbeID;
-                    listOfProbes.Add(returnValue);
+                    listOfProbes.Add(probe.iProbeID);
                 }
             }
             // Returns a snapshot, so later probe changes in the document are not reflected. The
@@ -649,9 +648,7 @@ namespace MSDataViewer.AddInViews
             {
                 columnID = value;
                 columnName = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
-                DataViewerPipelineCommon.ProbeReadingClass probeReading = new DataViewerPipelineCommon.ProbeReadingClass();
-                // The column type is the runtime type of ProbeReadingClass.
-                columnType = probeReading.GetType();
+                columnType = typeof(DataViewerPipelineCommon.ProbeReadingClass);
             }
             public int ColumnId
             {

@@ -137,7 +137,7 @@ namespace MSDataViewer.AddInViews
                     {
                         cacheTempMax = Tmax;
                         cacheTempMin = Tmin;
-                        cacheTempAve = Tave / (decimal)count;
+                        cacheTempAve = Tave / count;
                     }
                     else
                     {
@@ -197,7 +197,7 @@ namespace MSDataViewer.AddInViews
                     {
                         cacheHumidityMax = Tmax;
                         cacheHumidityMin = Tmin;
-                        cacheHumidityAve = Tave / (decimal)count;
+                        cacheHumidityAve = Tave / count;
                     }
                     else
                     {
@@ -256,7 +256,7 @@ namespace MSDataViewer.AddInViews
                     {
                         cacheVoltageMax = Tmax;
                         cacheVoltageMin = Tmin;
-                        cacheVoltageAve = Tave / (decimal)count;
+                        cacheVoltageAve = Tave / count;
                     }
                     else
                     {
@@ -304,8 +304,7 @@ namespace MSDataViewer.AddInViews
                     // full object
                     if (returnDouble)
                     {
-                        double returnD = (double)(ProbeReadingClass.Parse(value.ItemValue));
-                        return returnD;
+                        return (double)ProbeReadingClass.Parse(value.ItemValue);
                     }
                     else
                     {
@@ -331,8 +330,7 @@ namespace MSDataViewer.AddInViews
             {
                 if (returnDouble)
                 {
-                    double returnD = (double)(ProbeReadingClass.Parse(value.ItemValue) as ProbeReadingClass);
-                    return returnD;
+                    return (double)ProbeReadingClass.Parse(value.ItemValue);
                 }
                 else
                 {
