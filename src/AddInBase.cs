@@ -26,7 +26,7 @@ namespace MSDataViewer.AddInViews
             // ButtonRequestObject instances get OnClick calls.
             _listOfButtons.Add(buttonObject);
         }
-        #region List of buttons button
+        #region List of buttons
         private readonly List<IButtonRequestObject> _listOfButtons = new List<IButtonRequestObject>();
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace MSDataViewer.AddInViews
             get { return _listOfButtons; }
         }
         #endregion
-        #region name button
+        #region name
         /// <summary>
         /// Gets the name of this add-in.
         /// </summary>
@@ -74,7 +74,7 @@ namespace MSDataViewer.AddInViews
         /// </summary>
         public List<IOptionsPage> ListOfOptionsPages = new List<IOptionsPage>();
 
-        #region List of Options Pages button
+        #region List of Options Pages
         /// <summary>
         /// Gets the list of options pages add in.
         /// </summary>
@@ -128,11 +128,11 @@ namespace MSDataViewer.AddInViews
         /// </summary>
         public event EventHandler<ButtonStateChangedEventArgs> ButtonStateChanged;
 
-        #region Version and Attributes button
+        #region Version and Attributes
         
-        /// <simplesummary>
+        /// <summary>
         /// Gets the current version.
-        /// </simplesummary>
+        /// </summary>
         /// <value>The current version.</value>
         public Version CurrentVersion
         {
@@ -200,10 +200,10 @@ namespace MSDataViewer.AddInViews
         public abstract void DocumentRemoved(Guid documentId);
 
 
-        #region Version button
-        /// <simplesummary>
+        #region Version
+        /// <summary>
         /// Gets this add-ins version.
-        /// </simplesummary>
+        /// </summary>
         /// <value>The version.</value>
         public Version Version
         {
@@ -243,7 +243,7 @@ namespace MSDataViewer.AddInViews
         }
         #endregion
 
-        #region _theHost button
+        #region _theHost
 
         private  IMSDataViewersHost _theHost;
         #endregion
